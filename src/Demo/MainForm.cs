@@ -830,6 +830,8 @@ namespace Demo
             this._txtMask.TabIndex = 2;
             this._txtMask.Text = "00";
             this._txtMask.Visible = false;
+            this._txtMask.GotFocus += new System.EventHandler(this._txtMask_GotFocus);
+            this._txtMask.LostFocus += new System.EventHandler(this._txtMask_LostFocus);
             // 
             // _cbActiveEPCFilter
             // 
