@@ -64,7 +64,7 @@ namespace PTEMEAMS.Designs
             this._cbContinuousRead.Size = new System.Drawing.Size(160, 18);
             this._cbContinuousRead.TabIndex = 0;
             this._cbContinuousRead.Text = "Continuous read";
-            this._cbContinuousRead.CheckStateChanged += new System.EventHandler(this.Options_Changed);
+            this._cbContinuousRead.CheckedChanged += new System.EventHandler(this.Options_Changed);
             // 
             // _cbBeep
             // 
@@ -74,7 +74,7 @@ namespace PTEMEAMS.Designs
             this._cbBeep.Size = new System.Drawing.Size(160, 18);
             this._cbBeep.TabIndex = 1;
             this._cbBeep.Text = "Active";
-            this._cbBeep.CheckStateChanged += new System.EventHandler(this.Options_Changed);
+            this._cbBeep.CheckedChanged += new System.EventHandler(this.Options_Changed);
             // 
             // _rbDifferentTag
             // 

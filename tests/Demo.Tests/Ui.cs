@@ -86,11 +86,7 @@ static class Ui
 	public static List<string> Click(MainForm form, string name, Action<Form> answer = null)
 	{
 		Control control = Get<Control>(form, name);
-		return Do(delegate
-		{
-			if (control is Button) ((Button)control).PerformClick();
-			else Call(control, "OnClick", EventArgs.Empty);
-		}, answer);
+		return Do(delegate { Call(control, "OnClick", EventArgs.Empty); }, answer);
 	}
 
 	public static object Call(object owner, string method, params object[] args)
