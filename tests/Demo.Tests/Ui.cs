@@ -74,7 +74,9 @@ static class Ui
 
 	public static T Get<T>(object owner, string name)
 	{
-		return (T)owner.GetType().GetField(name, Private).GetValue(owner);
+		Type type = owner.GetType();
+		while (type.GetField(name, Private) == null) type = type.BaseType;
+		return (T)type.GetField(name, Private).GetValue(owner);
 	}
 
 	public static T Child<T>(Control parent, string name) where T : Control
