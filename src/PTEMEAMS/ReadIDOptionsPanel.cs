@@ -4,8 +4,9 @@ using System.Windows.Forms;
 namespace PTEMEAMS.Designs
 {
     /// <summary>
-    /// The Read ID options: continuous read, and a beep on each detection or on each new tag. The
-    /// panel keeps one Options object up to date with its controls.
+    /// The Read ID options: continuous read, and a beep on each detection or on each new tag. A
+    /// click on a control updates the one Options object; a program that sets Options sets the
+    /// controls to match.
     /// </summary>
     public class ReadIDOptionsPanel : System.Windows.Forms.UserControl
     {
@@ -64,7 +65,7 @@ namespace PTEMEAMS.Designs
             this._cbContinuousRead.Size = new System.Drawing.Size(160, 18);
             this._cbContinuousRead.TabIndex = 0;
             this._cbContinuousRead.Text = "Continuous read";
-            this._cbContinuousRead.CheckedChanged += new System.EventHandler(this.Options_Changed);
+            this._cbContinuousRead.Click += new System.EventHandler(this.Options_Changed);
             // 
             // _cbBeep
             // 
@@ -74,7 +75,7 @@ namespace PTEMEAMS.Designs
             this._cbBeep.Size = new System.Drawing.Size(160, 18);
             this._cbBeep.TabIndex = 1;
             this._cbBeep.Text = "Active";
-            this._cbBeep.CheckedChanged += new System.EventHandler(this.Options_Changed);
+            this._cbBeep.Click += new System.EventHandler(this.Options_Changed);
             // 
             // _rbDifferentTag
             // 
@@ -85,7 +86,7 @@ namespace PTEMEAMS.Designs
             this._rbDifferentTag.Size = new System.Drawing.Size(80, 18);
             this._rbDifferentTag.TabIndex = 2;
             this._rbDifferentTag.Text = "New tag";
-            this._rbDifferentTag.CheckedChanged += new System.EventHandler(this.Options_Changed);
+            this._rbDifferentTag.Click += new System.EventHandler(this.Options_Changed);
             // 
             // _rbDetection
             // 
@@ -95,7 +96,7 @@ namespace PTEMEAMS.Designs
             this._rbDetection.Size = new System.Drawing.Size(80, 18);
             this._rbDetection.TabIndex = 3;
             this._rbDetection.Text = "Each read";
-            this._rbDetection.CheckedChanged += new System.EventHandler(this.Options_Changed);
+            this._rbDetection.Click += new System.EventHandler(this.Options_Changed);
             // 
             // ReadIDOptionsPanel
             // 

@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace PTEMEAMS.Designs
 {
     /// <summary>
-    /// The R/W display: hexadecimal or ASCII. The panel keeps one Options object up to date with
-    /// its controls.
+    /// The R/W display: hexadecimal or ASCII. A click on a control updates the one Options
+    /// object; a program that sets Options sets the controls to match.
     /// </summary>
     public class ReadWriteOptionsPanel : System.Windows.Forms.UserControl
     {
@@ -47,13 +47,14 @@ namespace PTEMEAMS.Designs
             // 
             // _rbHexadecimal
             // 
+            this._rbHexadecimal.Checked = true;
             this._rbHexadecimal.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
             this._rbHexadecimal.Location = new System.Drawing.Point(55, 1);
             this._rbHexadecimal.Name = "_rbHexadecimal";
             this._rbHexadecimal.Size = new System.Drawing.Size(95, 20);
             this._rbHexadecimal.TabIndex = 0;
             this._rbHexadecimal.Text = "Hexadecimal";
-            this._rbHexadecimal.CheckedChanged += new System.EventHandler(this.Options_Changed);
+            this._rbHexadecimal.Click += new System.EventHandler(this.Options_Changed);
             // 
             // _rbASCII
             // 
@@ -63,6 +64,7 @@ namespace PTEMEAMS.Designs
             this._rbASCII.Size = new System.Drawing.Size(62, 20);
             this._rbASCII.TabIndex = 1;
             this._rbASCII.Text = "ASCII";
+            this._rbASCII.Click += new System.EventHandler(this.Options_Changed);
             // 
             // ReadWriteOptionsPanel
             // 
@@ -77,7 +79,7 @@ namespace PTEMEAMS.Designs
         public ReadWriteOptionsPanel()
         {
             InitializeComponent();
-            this._rbHexadecimal.Checked = true;
+            Options_Changed(this, System.EventArgs.Empty);
         }
 
         private void Options_Changed(object sender, System.EventArgs e)
