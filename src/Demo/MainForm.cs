@@ -2056,6 +2056,7 @@ namespace Demo
         /// </summary>
         static void AddTabPages(TabControl control, TabPage[] pages)
         {
+            TabPage selected = control.SelectedTab;
             control.SuspendLayout();
             int index = 0;
             foreach (TabPage page in pages)
@@ -2066,6 +2067,7 @@ namespace Demo
                 index = Math.Min(index, control.TabPages.Count);
             }
             control.ResumeLayout();
+            control.SelectedTab = selected;
         }
 
         static void RemoveTabPages(TabControl control, TabPage[] pages)
@@ -2372,6 +2374,7 @@ namespace Demo
                         // match.
                         _cbBankMemory.SelectedItem = "EPC";
                         _cbEPCSize.SelectedItem = "96 bits";
+                        _cbEPCSize_SelectedIndexChanged(null, null);
                         _cbTIDSize.SelectedItem = "32 bits";
                         _cbUSERSize.SelectedItem = "96 bits";
                         break;
