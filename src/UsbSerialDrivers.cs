@@ -76,6 +76,12 @@ class UsbSerialDrivers
         ref DEVMGR_DEVICE_INFORMATION pdi);
 
 	/// <summary>
+	/// Closes a search handle that was returned by the FindFirstDevice(coredll.dll) function.
+	/// </summary>
+	[DllImport("coredll", SetLastError = true)]
+	internal static extern bool FindClose(IntPtr h);
+
+	/// <summary>
 	/// The GetLastError method retrieves the calling thread's last-error code
 	/// value. The last-error code is maintained on a per-thread basis. 
 	/// Multiple threads do not overwrite each other's last-error code.
@@ -117,6 +123,7 @@ class UsbSerialDrivers
 
 		int err = GetLastError();
 		IntPtr nextDevice = FindFirstDevice(type, param, ref devInfo);
+		Marshal.FreeBSTR(param);
 		// A handle of -1 means the search failed. Error 18 means no COM device exists at all, and
 		// then an empty string is returned. Null is returned instead when COM devices exist but
 		// none of them matches a marker. Callers must handle both cases.
@@ -135,30 +142,37 @@ class UsbSerialDrivers
 		}
 
 		bool goOn = false;
-		do
+		try
 		{
-			// The match is made on substrings of the driver's registry key. The first device found
-			// in enumeration order wins.
-			if (devInfo.szDeviceKey.IndexOf("PtxRfidHF_UsbSerial") != -1)
+			do
 			{
-				return devInfo.szDeviceName;
+				// The match is made on substrings of the driver's registry key. The first device found
+				// in enumeration order wins.
+				if (devInfo.szDeviceKey.IndexOf("PtxRfidHF_UsbSerial") != -1)
+				{
+					return devInfo.szDeviceName;
+				}
+				if (devInfo.szDeviceKey.IndexOf("PtxRfidLF_UsbSerial") != -1)
+				{
+					return devInfo.szDeviceName;
+				}
+				if (devInfo.szDeviceKey.IndexOf("PtxRfidUHF_UsbSerial") != -1)
+				{
+					return devInfo.szDeviceName;
+				}
+				if (devInfo.szDeviceKey.IndexOf("PsionTeklogixUsbSerial") != -1)
+				{
+					return devInfo.szDeviceName;
+				}
+				// FindNextDevice overwrites devInfo in place.
+				goOn = FindNextDevice(nextDevice, ref devInfo);
 			}
-			if (devInfo.szDeviceKey.IndexOf("PtxRfidLF_UsbSerial") != -1)
-			{
-				return devInfo.szDeviceName;
-			}
-			if (devInfo.szDeviceKey.IndexOf("PtxRfidUHF_UsbSerial") != -1)
-			{
-				return devInfo.szDeviceName;
-			}
-			if (devInfo.szDeviceKey.IndexOf("PsionTeklogixUsbSerial") != -1)
-			{
-				return devInfo.szDeviceName;
-			}
-			// FindNextDevice overwrites devInfo in place.
-			goOn = FindNextDevice(nextDevice, ref devInfo);
+			while (goOn);
 		}
-		while (goOn);
+		finally
+		{
+			FindClose(nextDevice);
+		}
 
 
 		// USB not found
@@ -182,6 +196,7 @@ class UsbSerialDrivers
 
 		int err = GetLastError();
         IntPtr nextDevice = FindFirstDevice(type, param, ref devInfo);
+		Marshal.FreeBSTR(param);
 		if (nextDevice.ToInt32() == -1)
 		{
 			err = GetLastError();
@@ -218,6 +233,7 @@ class UsbSerialDrivers
 			goOn = FindNextDevice(nextDevice, ref devInfo);
 		}
 		while (goOn);
+		FindClose(nextDevice);
 
 		if (list.Count == 0)
 		{
@@ -237,7 +253,9 @@ class UsbSerialDrivers
 
 		// This creates the HKLM\Drivers\Builtin\<DriverName> key, or reuses it if it exists. It
 		// binds vport.dll to the real port and exposes it as COM<VirtualComPort>.
-		key_setting = Registry.LocalMachine.OpenSubKey("Drivers").OpenSubKey("Builtin", true).CreateSubKey(DriverName);
+		RegistryKey key_drivers = Registry.LocalMachine.OpenSubKey("Drivers");
+		RegistryKey key_builtin = key_drivers.OpenSubKey("Builtin", true);
+		key_setting = key_builtin.CreateSubKey(DriverName);
 		key_setting.SetValue("DeviceArrayIndex", 0, RegistryValueKind.DWord);
 		// For example, 12 gives "\$device\COM12" and 3 gives "COM3:".
 		if (RealComPort > 9) key_setting.SetValue("RealPortName", "\\$device\\COM" + RealComPort, RegistryValueKind.String);
@@ -248,6 +266,9 @@ class UsbSerialDrivers
 
 		// The values are flushed before ActivateDeviceEx reads this key.
 		key_setting.Flush();
+		key_setting.Close();
+		key_builtin.Close();
+		key_drivers.Close();
 
 		// This path must match the string compared in DeactivateRFIDvPort.
 		IntPtr hnd = ActivateDeviceEx("Drivers\\BuiltIn\\" + DriverName, IntPtr.Zero, 0, IntPtr.Zero);
@@ -266,17 +287,22 @@ class UsbSerialDrivers
 	{
 		IntPtr hnd = IntPtr.Zero;
 
-		RegistryKey key_setting_active = Registry.LocalMachine.OpenSubKey("Drivers").OpenSubKey("Active", true);
+		RegistryKey key_drivers = Registry.LocalMachine.OpenSubKey("Drivers");
+		RegistryKey key_setting_active = key_drivers.OpenSubKey("Active", true);
 		// Each Drivers\Active entry has a "Key" value naming its source key and an "Hnd" value
 		// holding the device handle.
 		foreach (string key in key_setting_active.GetSubKeyNames())
 		{
-			if ((string)key_setting_active.OpenSubKey( key, true ).GetValue("Key") == "Drivers\\BuiltIn\\" + DriverName)
+			using (RegistryKey key_entry = key_setting_active.OpenSubKey( key, true ))
 			{
-				hnd = (IntPtr)Convert.ToInt32(key_setting_active.OpenSubKey(key, true).GetValue("Hnd"));
-				break;
+				if ((string)key_entry.GetValue("Key") == "Drivers\\BuiltIn\\" + DriverName)
+				{
+					hnd = (IntPtr)Convert.ToInt32(key_entry.GetValue("Hnd"));
+					break;
+				}
 			}
 		}
+		key_setting_active.Close();
 
 		// When the driver is not active, nothing is deleted and false is returned. On success only
 		// the values are removed and the key itself stays.
@@ -285,7 +311,8 @@ class UsbSerialDrivers
 			DeactivateDevice(hnd);
 
 			// delete key
-			RegistryKey key_setting = Registry.LocalMachine.OpenSubKey("Drivers").OpenSubKey("BuiltIn").OpenSubKey(DriverName, true);
+			RegistryKey key_builtin = key_drivers.OpenSubKey("BuiltIn");
+			RegistryKey key_setting = key_builtin.OpenSubKey(DriverName, true);
 			key_setting.DeleteValue("DeviceArrayIndex");
 			key_setting.DeleteValue("RealPortName");
 			key_setting.DeleteValue("Index");
@@ -293,9 +320,13 @@ class UsbSerialDrivers
 			key_setting.DeleteValue("Dll");
 
 			key_setting.Flush();
+			key_setting.Close();
+			key_builtin.Close();
+			key_drivers.Close();
 			return true;
 		}
 
+		key_drivers.Close();
 		return false;
 	}
 
@@ -309,17 +340,17 @@ class UsbSerialDrivers
 		// USBSerial drivers are not immediatly detected
 		// WORKAROUND : search the driver during 5 seconds
 		int time = Environment.TickCount;
-		// The search runs at least once, then every 500 ms for about 5 seconds while it returns
-		// null.
+		// The search runs at least once, then every 500 ms for about 5 seconds while it finds no
+		// reader.
 		do
 		{
 			// search driver
 			list = SearchAllUSBSerial();
 			System.Threading.Thread.Sleep(500);
 		}
-		while (list == null && (list == null && Environment.TickCount - time < 5000));
+		while ((list == null || list.Count == 0) && Environment.TickCount - time < 5000);
 
-		if (list == null)
+		if (list == null || list.Count == 0)
 		{
 			// there is no device
 			throw new Exception("No USB reader found");

@@ -98,6 +98,7 @@ namespace Demo
             // modal dialog.
             System.Windows.Forms.DialogResult result = box.ShowDialog();
             value = box.text.Text;
+            box.Dispose();
             return result == System.Windows.Forms.DialogResult.OK;
         }
     }

@@ -2698,6 +2698,9 @@ namespace Demo
 
         private void _cbRFRegulation_SelectedIndexChanged(object sender, System.EventArgs e)
         {
+            // A box with no selection, as on models other than the A528, has no regulation to send,
+            // so the bit-rate list and the reader are left as they are.
+            if (_cbRFRegulation.SelectedIndex == -1) return;
             // bLoad is held true while the regulation changes, so the handlers called from here do
             // not clear the log. The caller's value is restored at the end.
             bool curLoad=bLoad;
@@ -3351,8 +3354,8 @@ namespace Demo
 
             Graphics g = args.Graphics;
             Rectangle rect = new Rectangle(0, 0, _pnlWriteStatus.Width - 1, _pnlWriteStatus.Height - 1);
-            g.FillRectangle(new SolidBrush(c), rect);
-            g.DrawRectangle(new Pen(Color.Black), rect);
+            using (SolidBrush brush = new SolidBrush(c)) g.FillRectangle(brush, rect);
+            using (Pen pen = new Pen(Color.Black)) g.DrawRectangle(pen, rect);
         }
 
 
@@ -4062,15 +4065,17 @@ namespace Demo
                     return;
                 if (!Path.HasExtension(dlgSave.FileName))
                     dlgSave.FileName += ".bis";
-                Stream stream = new FileStream(dlgSave.FileName, FileMode.Create);
-                BinaryWriter writer = new BinaryWriter(stream);
-                // The .bis layout is one byte for the bank, a UInt16 byte count, then the bytes.
-                // For a 96-bit EPC that is 1, 12 and then 12 data bytes.
-                writer.Write((byte)CurrentBankMemory); 
-                writer.Write((UInt16)buffer.Length);
-                writer.Write(buffer);                
-                writer.Flush();
-                stream.Close();
+                // The file is closed on an error too; that error then reaches the message below.
+                using (Stream stream = new FileStream(dlgSave.FileName, FileMode.Create))
+                {
+                    BinaryWriter writer = new BinaryWriter(stream);
+                    // The .bis layout is one byte for the bank, a UInt16 byte count, then the bytes.
+                    // For a 96-bit EPC that is 1, 12 and then 12 data bytes.
+                    writer.Write((byte)CurrentBankMemory); 
+                    writer.Write((UInt16)buffer.Length);
+                    writer.Write(buffer);                
+                    writer.Flush();
+                }
             }
             catch (Exception ex)
             {
@@ -4135,14 +4140,16 @@ namespace Demo
                 return;
             try
             {
-                Stream stream = new FileStream(dlgSave.FileName, FileMode.Create);
-                StreamWriter writer = new StreamWriter(stream);
-                // Only the first column, the tag ID, is exported, one per line. Counts are not
-                // written.
-                foreach (ListViewItem item in _lvReadID.Items)
-                    writer.WriteLine(item.Text);
-                writer.Flush();
-                stream.Close();
+                // The file is closed on an error too; that error then reaches the message below.
+                using (Stream stream = new FileStream(dlgSave.FileName, FileMode.Create))
+                {
+                    StreamWriter writer = new StreamWriter(stream);
+                    // Only the first column, the tag ID, is exported, one per line. Counts are not
+                    // written.
+                    foreach (ListViewItem item in _lvReadID.Items)
+                        writer.WriteLine(item.Text);
+                    writer.Flush();
+                }
             }
             catch (Exception ex)
             {

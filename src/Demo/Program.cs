@@ -106,7 +106,7 @@ namespace Demo
 
 			Version Ver = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
  
-			string WindowTitle = string.Format( "{0}.{0:00}", Ver.Major, Ver.Minor );
+			string WindowTitle = string.Format( "{0}.{1:00}", Ver.Major, Ver.Minor );
 
 			// The device is accepted if the OEM string contains either marker. The match is
 			// case-sensitive.

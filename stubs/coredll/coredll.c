@@ -6,8 +6,8 @@
  *   text of the environment variable COREDLL_OEMINFO to play another device.
  * - CreateMutex, GetLastError: a named mutex is a lock file under /tmp held with flock until the
  *   process ends, so every other process sees it; the last error is kept per thread.
- * - FindFirstDevice, FindNextDevice: the devices are listed in the file named by the environment
- *   variable COREDLL_DEVICES, one a line: device name and driver key, such as
+ * - FindFirstDevice, FindNextDevice, FindClose: the devices are listed in the file named by the
+ *   environment variable COREDLL_DEVICES, one a line: device name and driver key, such as
  *   "$device\COM5 Drivers\USB\ClientDrivers\PtxRfidUHF_UsbSerial".
  * - ActivateDeviceEx, DeactivateDevice: a handle for each activated driver key.
  * Strings come as Mono marshals them here: 1-byte chars, and the search pattern as a UTF-16 BSTR.
@@ -43,7 +43,7 @@ typedef struct
 } DEVMGR_DEVICE_INFORMATION;
 
 static __thread int last_error;
-static char searches[SLOTS][64];	/* pattern of each search; the oldest slot is taken anew */
+static char searches[SLOTS][64];	/* pattern of each open search; the oldest slot is taken anew */
 static int search_line[SLOTS];		/* the line the search goes on from */
 static int searches_made;
 static int active[SLOTS];		/* activated drivers */
@@ -146,6 +146,18 @@ int FindNextDevice(intptr_t handle, DEVMGR_DEVICE_INFORMATION *info)
 		return 0;
 	}
 	return next_device(searches[handle - 1], &search_line[handle - 1], info);
+}
+
+int FindClose(intptr_t handle)
+{
+	if (handle < 1 || handle > SLOTS || !searches[handle - 1][0])
+	{
+		last_error = ERROR_INVALID_HANDLE;
+		return 0;
+	}
+	searches[handle - 1][0] = 0;
+	last_error = 0;
+	return 1;
 }
 
 intptr_t ActivateDeviceEx(const char *key, void *entries, unsigned count, void *param)
